@@ -78,6 +78,14 @@ namespace UnityEngine
             return default(T);
         }
 
+        public T[] GetComponents<T>()
+        {
+            List<T> found = new List<T>();
+            foreach (Component c in components)
+                if (c is T t) found.Add(t);
+            return found.ToArray();
+        }
+
         public static GameObject Find(string name)
         {
             foreach (GameObject go in Engine.objects)
