@@ -84,7 +84,7 @@ public static class Scenes
     {
         Manager_Survival manager = new GameObject("Manager").AddComponent<Manager_Survival>();
         manager.isMapNon = noObstacles;
-        Stage(manager, "BGM_Rush");
+        Stage(manager, "BGM_Rush", "Carbine", 0);
 
         GameObject enemy = Enemy("Enemy", Vector3.zero);
         Engine.MakePrefab(enemy);
@@ -96,7 +96,7 @@ public static class Scenes
             manager.mListEnemyPoint.Add(point);
         }
         if (!noObstacles)
-            foreach (Vector3 p in new[] { new Vector3(-3, 1, 6), new Vector3(3, 1, 6) })
+            foreach (Vector3 p in new[] { new Vector3(-3, 1, 9), new Vector3(3, 1, 9) })
                 World("Obstacle", p).AddComponent<SphereCollider>().radius = 1;
     }
 
@@ -105,7 +105,7 @@ public static class Scenes
     static void BuildGoal(float side, float height)
     {
         Manager_Goal manager = new GameObject("Manager").AddComponent<Manager_Goal>();
-        Stage(manager, "BGM_Stairs");
+        Stage(manager, "BGM_Stairs", "Shotgun", 1);
 
         Goal_Area goal = World("Goal", new Vector3(side, height, 12)).AddComponent<Goal_Area>();
         goal.mManager = manager;
@@ -134,7 +134,8 @@ public static class Scenes
     }
 
     // What both stage managers share: touch controls, texts, results, settings, camera and player.
-    static void Stage(dynamic manager, string bgm)
+    // Button 1's gun is a rifle; button 2's is named by the stage (type 1 is a shotgun).
+    static void Stage(dynamic manager, string bgm, string primary, int primaryType)
     {
         RectTransform canvas = Rect("Canvas", null);
         Manager_Audio audio = Audio(bgm);
@@ -163,9 +164,9 @@ public static class Scenes
         controller._pad1 = controls[6].gameObject.AddComponent<TCKTouchpad>();
         controller._pad2 = Add<TCKTouchpad>("Pad2", play, 200, 0);
         controller.mListButton1 = WeaponButton(controls[7], "1", "Rifle");
-        controller.mListButton2 = WeaponButton(controls[8], "2", "Shotgun");
+        controller.mListButton2 = WeaponButton(controls[8], "2", primary);
         motor.SecondaryGun = PlayerGun("Rifle", 0, controller);
-        motor.PrimaryGun = PlayerGun("Shotgun", 1, controller);
+        motor.PrimaryGun = PlayerGun(primary, primaryType, controller);
 
         Open_Setting setting = Settings(canvas, audio);
         setting.mTransPlayInput = play;

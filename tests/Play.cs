@@ -22,6 +22,9 @@ static class Play
     public static void Install()
     {
         DataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        UnityEngine.Random.InitState(7);
+        TouchControlsKit.TCKInput.SetAxis("MoveJoy", 0, 0);
+        Input.touches = new Touch[0];
         Relaunch();
     }
 
@@ -42,4 +45,46 @@ static class Play
     public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 
     public static float X(string name) { return GameObject.Find(name).transform.localPosition.x; }
+
+    public static string Text(string name) { return Get<UnityEngine.UI.Text>(name).text; }
+
+    // From the title: starts a stage through its menu, enemy fire on or off, and plays the countdown.
+    public static void Rush(bool enemyFire)
+    {
+        Do("tap Manager_Top Press_Title", "tap Start_Annihilate Press_EnemySelect_" + (enemyFire ? "ON" : "OFF"),
+            "tap Start_Annihilate Press_Start", "wait 3.2");
+    }
+
+    public static void Stairs(bool enemyFire)
+    {
+        Do("tap Manager_Top Press_Title", "tap Manager_Top Press_Button_TheStairs",
+            "tap Start_Goal Press_EnemySelect_" + (enemyFire ? "ON" : "OFF"), "tap Start_Goal Press_Start", "wait 3.2");
+    }
+
+    // Turns the player's view to a point with the first aim pad, as a finger would.
+    public static void AimAt(Vector3 point)
+    {
+        CoverShooter.ThirdPersonCamera view = Get<CoverShooter.ThirdPersonCamera>("Camera");
+        Vector3 d = point - (GameObject.Find("Player").transform.position + new Vector3(0.3f, 1.4f, 0));
+        float h = (float)(Math.Atan2(d.x, d.z) * 180 / Math.PI);
+        float v = (float)(Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z)) * 180 / Math.PI);
+        float speed = GameStatuas.gUIAimSpeed;
+        Do(FormattableString.Invariant($"tap Player InputTouchPad1 {(h - view.h) / 10 / speed} {(v - view.v) / 9 / speed}"), "tap Player InputTouchPad_End 0 0");
+    }
+
+    // Short bursts at a point, so the spread stays at the start of its table.
+    public static void Shoot(Vector3 point, int bursts)
+    {
+        for (int i = 0; i < bursts; i++)
+        {
+            AimAt(point);
+            Do("tap Player InputButtonFire_Right 0 0", "wait 0.5", "tap Player InputButtonFire_End 0 0", "wait 0.2");
+        }
+    }
+
+    // A shot that kills, as a gun would deliver it.
+    public static void Kill(GameObject character)
+    {
+        character.SendMessage("OnHit", new CoverShooter.Hit(Vector3.zero, Vector3.up, 1000, null), SendMessageOptions.DontRequireReceiver);
+    }
 }

@@ -588,7 +588,18 @@ namespace CoverShooter
                 }
 
                 // Notify the hit object.
+                CharacterHealth health = hit.collider.GetComponent<CharacterHealth>();
+                bool wasAlive = health != null && health.Health > 0;
                 hit.collider.SendMessage("OnHit", new Hit(hit.point, - Direction, aTemp_Dmg, Character), SendMessageOptions.DontRequireReceiver);
+
+                // For the results: a player bullet that reaches a character is a hit, and one that
+                // kills it a kill.
+                if (isPlayer && health != null)
+                {
+                    GameStatuas.gScoreShotHitCntAll += 1;
+                    if (wasAlive && health.Health <= 0)
+                        GameStatuas.gScoreEnemyNum += 1;
+                }
             }
         }
 

@@ -40,7 +40,7 @@ namespace CoverShooter
         }
 
         // Whoever made this enemy takes it back: its Spawn_Enemy, or a Spawn_Enemy_Goal above it;
-        // otherwise it is removed.
+        // otherwise, unless it resets itself, it is removed.
         public void OnDead()
         {
             Spawn_Enemy_Goal holder = transform.parent == null ? null : transform.parent.GetComponent<Spawn_Enemy_Goal>();
@@ -48,7 +48,7 @@ namespace CoverShooter
                 mParentSpawan.ChildIsDead();
             else if (holder != null)
                 holder.ChildIsDead();
-            else
+            else if (GetComponent<ResetOnDeath>() == null)
                 Destroy(gameObject, RemoveDelay);
         }
     }
