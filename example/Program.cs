@@ -59,13 +59,9 @@ public static class Host
                 default: Console.WriteLine("unknown command: " + w[0]); return;
             }
         }
-        catch (TargetInvocationException ex)
-        {
-            Debug.LogException(ex.InnerException);
-        }
         catch (Exception ex)
         {
-            Console.WriteLine("bad command: " + ex.Message);
+            Debug.LogException(ex is TargetInvocationException ? ex.InnerException : ex);
         }
         // A scene loaded at the end of the frame gets its first frame too.
         string scene = Application.loadedLevelName;

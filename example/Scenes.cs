@@ -27,6 +27,7 @@ public static class Scenes
 
     static void BuildTop()
     {
+        Manager_Audio audio = Audio("BGM_Title");
         RectTransform canvas = Rect("Canvas", null);
         Manager_Top top = new GameObject("Manager_Top").AddComponent<Manager_Top>();
         top.mTop = Rect("Title", canvas);
@@ -72,7 +73,6 @@ public static class Scenes
         stairs.mListImgEnemy = Options(stairs.transform, -70, "GoalEnemyOn", -1, "GoalEnemyOff", -1);
         L(19, Rect("StairsStart", stairs.transform, 0, -170), 0, 0);
 
-        Manager_Audio audio = Audio("BGM_Title");
         Open_Setting setting = Settings(canvas, audio);
         setting.mTransModeMenu = select;
         RectTransform results = Rect("ResultTexts", canvas, -2000);
@@ -82,9 +82,10 @@ public static class Scenes
 
     static void BuildSurvival(bool noObstacles)
     {
+        Manager_Audio audio = Audio("BGM_Rush");
         Manager_Survival manager = new GameObject("Manager").AddComponent<Manager_Survival>();
         manager.isMapNon = noObstacles;
-        Stage(manager, "BGM_Rush", "Carbine", 0);
+        Stage(manager, audio, "Carbine", 0);
 
         GameObject enemy = Enemy("Enemy", Vector3.zero);
         Engine.MakePrefab(enemy);
@@ -104,8 +105,9 @@ public static class Scenes
     // are art, so the goal's trigger reaches every height.
     static void BuildGoal(float side, float height)
     {
+        Manager_Audio audio = Audio("BGM_Stairs");
         Manager_Goal manager = new GameObject("Manager").AddComponent<Manager_Goal>();
-        Stage(manager, "BGM_Stairs", "Shotgun", 1);
+        Stage(manager, audio, "Shotgun", 1);
 
         Goal_Area goal = World("Goal", new Vector3(side, height, 12)).AddComponent<Goal_Area>();
         goal.mManager = manager;
@@ -135,10 +137,9 @@ public static class Scenes
 
     // What both stage managers share: touch controls, texts, results, settings, camera and player.
     // Button 1's gun is a rifle; button 2's is named by the stage (type 1 is a shotgun).
-    static void Stage(dynamic manager, string bgm, string primary, int primaryType)
+    static void Stage(dynamic manager, Manager_Audio audio, string primary, int primaryType)
     {
         RectTransform canvas = Rect("Canvas", null);
-        Manager_Audio audio = Audio(bgm);
         RectTransform play = Rect("PlayInput", canvas);
         List<RectTransform> controls = new List<RectTransform>();
         foreach (string name in new[] { "MoveJoy", "Squat", "Fire", "Jump", "Reload", "Zoom", "Pad1", "Weapon1", "Weapon2" })

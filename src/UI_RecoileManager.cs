@@ -59,15 +59,15 @@ public class UI_RecoileManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Acts on the currently selected set. It takes the Base values, saves all four keys and then
-	/// refreshes that set's list.
+	/// Acts on the currently selected set. It takes copies of the Base values, so later edits leave
+	/// the Base alone, saves all four keys and then refreshes that set's list.
 	/// </summary>
 	public void Press_Reset () {
 		if (GameStatuas.gSelectSetNum == 0) {
-			GameStatuas.gFireRandVec_Top			= GameStatuas.gFireRandVec_TopBase;
-			GameStatuas.gFireRandCamMove_Top		= GameStatuas.gFireRandCamMove_TopBase;
-			GameStatuas.gFireRandCamMove_Right		= GameStatuas.gFireRandCamMove_RightBase;
-			GameStatuas.gFireRandCamMove_Left		= GameStatuas.gFireRandCamMove_LeftBase;
+			GameStatuas.gFireRandVec_Top			= (float[])GameStatuas.gFireRandVec_TopBase.Clone ();
+			GameStatuas.gFireRandCamMove_Top		= (float[])GameStatuas.gFireRandCamMove_TopBase.Clone ();
+			GameStatuas.gFireRandCamMove_Right		= (float[])GameStatuas.gFireRandCamMove_RightBase.Clone ();
+			GameStatuas.gFireRandCamMove_Left		= (float[])GameStatuas.gFireRandCamMove_LeftBase.Clone ();
 			ES2.Save(GameStatuas.gFireRandVec_Top,			"GameStatuas?tag=FireRandVec_Top");
 			ES2.Save(GameStatuas.gFireRandCamMove_Top,		"GameStatuas?tag=FireRandCamMove_Top");
 			ES2.Save(GameStatuas.gFireRandCamMove_Right,	"GameStatuas?tag=FireRandCamMove_Right");
@@ -76,10 +76,10 @@ public class UI_RecoileManager : MonoBehaviour {
 			mSetList.SetList1 ();
 			
 		} else {
-			GameStatuas.gFireRandVec_Top_2			= GameStatuas.gFireRandVec_TopBase;
-			GameStatuas.gFireRandCamMove_Top_2		= GameStatuas.gFireRandCamMove_TopBase;
-			GameStatuas.gFireRandCamMove_Right_2	= GameStatuas.gFireRandCamMove_RightBase;
-			GameStatuas.gFireRandCamMove_Left_2		= GameStatuas.gFireRandCamMove_LeftBase;
+			GameStatuas.gFireRandVec_Top_2			= (float[])GameStatuas.gFireRandVec_TopBase.Clone ();
+			GameStatuas.gFireRandCamMove_Top_2		= (float[])GameStatuas.gFireRandCamMove_TopBase.Clone ();
+			GameStatuas.gFireRandCamMove_Right_2	= (float[])GameStatuas.gFireRandCamMove_RightBase.Clone ();
+			GameStatuas.gFireRandCamMove_Left_2		= (float[])GameStatuas.gFireRandCamMove_LeftBase.Clone ();
 			ES2.Save(GameStatuas.gFireRandVec_Top_2,		"GameStatuas?tag=FireRandVec_Top_2");
 			ES2.Save(GameStatuas.gFireRandCamMove_Top_2,	"GameStatuas?tag=FireRandCamMove_Top_2");
 			ES2.Save(GameStatuas.gFireRandCamMove_Right_2,	"GameStatuas?tag=FireRandCamMove_Right_2");
