@@ -129,7 +129,7 @@ namespace CoverShooter
                 gun.UpdateAimOrigin();
                 ThirdPersonController controller = GetComponent<ThirdPersonController>();
                 gun.Target = isPlayer && controller != null
-                    ? gun.Origin + Quaternion.Euler(-controller._tpc.v, controller._tpc.h, 0) * Vector3.forward * gun.Distance
+                    ? gun.Origin + controller._tpc.Direction * gun.Distance
                     : AimTarget;
                 gun.transform.rotation = Quaternion.FromToRotation(Vector3.forward, gun.Target - gun.Origin);
                 gun.UpdateIntendedRotation();
