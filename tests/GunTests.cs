@@ -75,6 +75,20 @@ public class GunTests
         Assert.True(lost >= 20);
     }
 
+    // An enemy fires a shotgun-type gun too, without a controller of its own.
+    [Fact]
+    public void EnemyFiresShotgunTypeGun()
+    {
+        Play.Install();
+        Play.Stairs(true);
+        Gun gun = Play.Get<Gun>("GuardGun");
+        gun._GunType = 1;
+        int clip = gun.Clip;
+        Play.Do("wait 3");
+        Assert.True(gun.Clip < clip);
+        Assert.DoesNotContain("NullReferenceException", Play.Output.ToString());
+    }
+
     // An empty clip fires nothing; a reload fills it and starts the spread table over.
     [Fact]
     public void EmptyClipFiresNothingUntilReload()

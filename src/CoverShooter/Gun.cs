@@ -450,11 +450,14 @@ namespace CoverShooter
                         }
                         else if(_GunType == 1 )
                         {
-                            mTPC._FireCan = false;
-
-                            if( mTPC._FireSingleCnt <= 0 )
+                            if (mTPC != null)
                             {
-                                mTPC._FireSingle = false;
+                                mTPC._FireCan = false;
+
+                                if( mTPC._FireSingleCnt <= 0 )
+                                {
+                                    mTPC._FireSingle = false;
+                                }
                             }
 
                             // One shotgun trigger pull fires gFire_SG_Num pellets but takes a
