@@ -98,5 +98,14 @@ public class PlayerTests
         Assert.Equal(0.9f, GameObject.Find("Weapon2").transform.localScale.x);
         Play.Do("tap Player InputWeapon1");
         Assert.Equal("Rifle", Motor.Gun.name);
+
+        // Holstered: zoom still toggles, and recovery after a burst does not stop the walk.
+        Play.Do("tap Player InputButtonZoom", "tap Player InputWeapon1", "tap Player InputButtonZoom");
+        Assert.Equal(-2000, Play.X("Scope"));
+        Assert.True(View.IsCrosshairEnabled);
+        Play.Do("tap Player InputWeapon1", "tap Player InputButtonFire_Right 0 0", "wait 0.5",
+            "tap Player InputButtonFire_End 0 0", "tap Player InputWeapon1", "joy 0 1", "wait 0.5", "joy 0 0");
+        Assert.True(player.position.z > 3);
+        Assert.DoesNotContain("NullReferenceException", Play.Output.ToString());
     }
 }

@@ -104,7 +104,7 @@ namespace CoverShooter
             CharacterMotor motor = GetComponent<CharacterMotor>();
 
             // A shotgun (gun type 1) cannot zoom.
-            if (motor.Gun._GunType == 1) //캐릭터가 들고 있는 총타입이 샷건이면.
+            if (motor.Gun != null && motor.Gun._GunType == 1) //캐릭터가 들고 있는 총타입이 샷건이면.
                 return;
 
             if (_wasInputZoom == false)
@@ -431,10 +431,10 @@ namespace CoverShooter
             // Recovery undoes one table entry per frame, counting down from the shot count
             // captured at release, with entries above 29 clamped to 29. Example: a release at
             // gShotCnt 5 subtracts Top[5], [4], [3], [2], [1] over five frames, and entry 0 is
-            // never subtracted. Only gun type 0 counts it down.
+            // never subtracted. Only gun type 0 counts it down, and it waits while no gun is held.
             if (_FireEnd && _FireEndCnt > 0)
             {                
-                if (motor.Gun._GunType == 0)
+                if (motor.Gun != null && motor.Gun._GunType == 0)
                 {
                     //카메라의 높이를 마지막 발사된 발수의 높이로 되돌린다.
                     if(_FireEndCnt > 29)
