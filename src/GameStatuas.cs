@@ -13,7 +13,8 @@ public static class GameStatuas {
 	public	static	bool	gModeEnemyAtk	= true;
 
 	// タイトルをタップした回数が 0 になると広告を表示する
-	public	static	int		gADShowCnt		= 3;
+	public	const	int		gADShowInterval	= 3;
+	public	static	int		gADShowCnt		= gADShowInterval;
 
 	// 0 は日本語、1 は英語
 	public	static	int		gLangFlag		= 0;

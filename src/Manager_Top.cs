@@ -77,7 +77,7 @@ public class Manager_Top : MonoBehaviour
             NendAdInterstitial.Instance.Show();
 
             // 表示したので、カウントを初期化
-            GameStatuas.gADShowCnt = 0;
+            GameStatuas.gADShowCnt = GameStatuas.gADShowInterval;
         }
         else
         {

@@ -20,7 +20,8 @@ public class MenuTests
         Assert.Equal("R u s h", Play.Get<Text>("Lang_0").text);
     }
 
-    // Job 2: the title tap opens mode select on Rush; the ad shows once the counter runs out.
+    // Job 2: the title tap opens mode select on Rush; the ad shows once the counter runs out, and
+    // the counter then starts over.
     [Fact]
     public void TitleTapOpensModeSelectAndShowsAdByCounter()
     {
@@ -33,7 +34,9 @@ public class MenuTests
 
         Play.Do("tap Manager_Top Press_Title", "tap Manager_Top Press_Title", "tap Manager_Top Press_Title");
         Assert.Contains("ad: interstitial shown", Play.Output.ToString());
-        Assert.Equal(0, GameStatuas.gADShowCnt);
+        Assert.Equal(3, GameStatuas.gADShowCnt);
+        Play.Do("tap Manager_Top Press_Title");
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Play.Output.ToString(), "ad: interstitial shown"));
     }
 
     // Job 3: a tab shows its panel only and moves its button out.

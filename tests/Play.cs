@@ -13,7 +13,7 @@ static class Play
     public static string DataPath;
 
     // GameStatuas as a new process has it.
-    static readonly FieldInfo[] fields = typeof(GameStatuas).GetFields(BindingFlags.Public | BindingFlags.Static);
+    static readonly FieldInfo[] fields = Array.FindAll(typeof(GameStatuas).GetFields(BindingFlags.Public | BindingFlags.Static), f => !f.IsLiteral);
     static readonly object[] start = Array.ConvertAll(fields, f => Copy(f.GetValue(null)));
 
     static object Copy(object value) { return value is float[] a ? a.Clone() : value; }
