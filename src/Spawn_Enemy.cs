@@ -19,7 +19,7 @@ public class Spawn_Enemy : MonoBehaviour {
 	public void ChildInstance () {
 		// (no comment)
 		mPrefabEnemy.transform.rotation = Quaternion.Euler (0, mAngleY, 0);
-		mChild = (GameObject)Instantiate (mPrefabEnemy, transform.position, Quaternion.identity);
+		mChild = (GameObject)Instantiate (mPrefabEnemy, transform.position, mPrefabEnemy.transform.rotation);
 		AIController ai_con = mChild.GetComponent<AIController> ();
 		// Gives the new enemy a reference back to this spawner.
 		ai_con.mParentSpawan = this;

@@ -50,5 +50,6 @@ public class EnemyTests
         Assert.NotSame(first, spawner.mChild);
         Assert.False(spawner.mIsDead);
         Assert.Same(spawner, spawner.mChild.GetComponent<AIController>().mParentSpawan);
+        Assert.Equal(-1, spawner.mChild.transform.forward.z, 3);
     }
 }
