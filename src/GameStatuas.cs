@@ -27,11 +27,12 @@ public static class GameStatuas {
 	// 操作UI: 0 はデフォルト、1〜3 は保存セット。9 個のコントロールを x, y, scale x, scale y で持つ
 	public	static	int		gUISelect		= 0;
 	public	static	bool	gIsUISetting	= false;
-	public	static	float[]	gUICustom		= {
+	public	static	float[]	gUICustomBase	= {
 		-280f, -110f, 1f, 1f,	-310f, 0f, 1f, 1f,		230f, -70f, 1f, 1f,
 		350f, -110f, 1f, 1f,	350f, -30f, 1f, 1f,		250f, -180f, 1f, 1f,
 		150f, -180f, 1f, 1f,	-55f, -195f, 1f, 1f,	60f, -195f, 1f, 1f
 	};
+	public	static	float[]	gUICustom		= (float[])gUICustomBase.Clone ();
 
 	// スコア
 	public	static	int		gScoreEnemyNum		= 0;

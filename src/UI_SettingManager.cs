@@ -179,10 +179,11 @@ public class UI_SettingManager : MonoBehaviour
         }
         else
         {
-            // If no data is stored, the default slot saves the current gUICustom as its data.
+            // If no data is stored, the default slot saves the default layout as its data.
             // Other slots fall back to the reset positions.
             if (GameStatuas.gUISelect == 0)
             {
+                GameStatuas.gUICustom = (float[])GameStatuas.gUICustomBase.Clone();
                 ES2.Save<float>(GameStatuas.gUICustom, "GameStatuas?tag=UICustom_Set" + GameStatuas.gUISelect.ToString());
             }
             else

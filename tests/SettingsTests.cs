@@ -80,6 +80,13 @@ public class SettingsTests
         Assert.Equal(1, Scale("Jump").y);
         Play.Do("tap Setting Open_SetMenu", "tap Setting Open_SetUI", "tap SetUI Press_Set_Default");
         Assert.Equal(-280f, ES2.LoadArray<float>("GameStatuas?tag=UICustom_Set0")[0]);
+
+        // Default chosen for the first time after a slot was edited still takes the default layout.
+        Play.Install();
+        Play.Do("tap Manager_Top Press_Title", "tap SetUI Press_Set_Set1", "tap Custom_2 UI_Press",
+            "tap Custom_2 UI_Drag -2 1", "tap SetUI Save_Set_Dat", "tap SetUI Press_Set_Default");
+        Assert.Equal(230, Play.X("Custom_2"));
+        Assert.Equal(230f, ES2.LoadArray<float>("GameStatuas?tag=UICustom_Set0")[8]);
     }
 
     // Job 13: typed values go to the selected set and its file; a non-number changes nothing; a reset
