@@ -148,9 +148,16 @@ namespace CoverShooter
             {
                 // This gun gets its own material copy, so the alpha changes below do not reach
                 // other renderers sharing the material.
-                Material mat = _laser.material == null ? null : Instantiate(_laser.material);
+                Material mat = _laser.sharedMaterial == null ? null : Instantiate(_laser.sharedMaterial);
                 _laser.material = mat;
             }
+        }
+
+        void OnDestroy()
+        {
+            // The copy made in Start belongs to this gun alone.
+            if (_laser != null)
+                Destroy(_laser.sharedMaterial);
         }
 
         /// <summary>

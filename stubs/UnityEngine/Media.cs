@@ -25,6 +25,8 @@ namespace UnityEngine
     public class LineRenderer : Component
     {
         public Material material;
+        // One material here: the engine's copy on first read of material is not modelled.
+        public Material sharedMaterial { get { return material; } set { material = value; } }
         public readonly Vector3[] positions = new Vector3[2];
 
         public void SetPosition(int index, Vector3 position) { positions[index] = position; }
