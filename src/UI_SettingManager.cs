@@ -202,12 +202,12 @@ public class UI_SettingManager : MonoBehaviour
         // mListUI.Count values.
         for (int i = 0; i < mListUI.Count; i++)
         {
-            mListUI[i].transform.localPosition = new Vector3((float)GameStatuas.gUICustom[(i * 4)],
-                                                                (float)GameStatuas.gUICustom[(i * 4) + 1],
+            mListUI[i].transform.localPosition = new Vector3(GameStatuas.gUICustom[(i * 4)],
+                                                                GameStatuas.gUICustom[(i * 4) + 1],
                                                                 0.0f);
 
-            mListUI[i].transform.localScale = new Vector3((float)GameStatuas.gUICustom[(i * 4) + 2],
-                                                                (float)GameStatuas.gUICustom[(i * 4) + 3],
+            mListUI[i].transform.localScale = new Vector3(GameStatuas.gUICustom[(i * 4) + 2],
+                                                                GameStatuas.gUICustom[(i * 4) + 3],
                                                                 1.0f);
         }
     }
