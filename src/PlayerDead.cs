@@ -3,10 +3,6 @@ using UnityEngine;
 public class PlayerDead : MonoBehaviour
 {
 
-    public PlayerDead()
-    {
-    }
-
     /// <summary>
     /// Lowers the object by 0.35 and sets the collider center to y 1.6; each extra call lowers it
     /// again.

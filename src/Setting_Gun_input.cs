@@ -9,8 +9,6 @@ public class Setting_Gun_input : MonoBehaviour {
 	public	int		index;
 	public	Text	text;
 
-	public Setting_Gun_input () {}
-
 	void Start () {
 		// The parent object's name must be an integer, since it becomes the array slot. Otherwise
 		// int.Parse throws.
