@@ -17,7 +17,6 @@ public class Spawn_Enemy : MonoBehaviour {
 	}
 
 	public void ChildInstance () {
-		// (no comment)
 		mPrefabEnemy.transform.rotation = Quaternion.Euler (0, mAngleY, 0);
 		mChild = (GameObject)Instantiate (mPrefabEnemy, transform.position, mPrefabEnemy.transform.rotation);
 		AIController ai_con = mChild.GetComponent<AIController> ();
