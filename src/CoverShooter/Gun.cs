@@ -517,7 +517,6 @@ namespace CoverShooter
             {
                 Vector3 aimingDirection = (Aim == null ? transform.forward : Aim.transform.forward).normalized;
                 Vector3 shootingDirection = TargetDirection.normalized;
-                float dot = Vector3.Dot(aimingDirection, shootingDirection);
 
                 // Laser transparency
                 CharacterMotor motor = Character == null ? null : this.Character.GetComponent<CharacterMotor>();
@@ -578,9 +577,9 @@ namespace CoverShooter
                 {
                     // The mark sits 0.01 units off the surface along the normal, with the prefab's
                     // forward turned to face the normal.
-                    Vector3 normal = hitPoint + hit.normal * 0.01f;
+                    Vector3 position = hitPoint + hit.normal * 0.01f;
                     Quaternion rotation = Quaternion.FromToRotation(Bullet.transform.forward, hit.normal);
-                    GameObject shell = (GameObject)Instantiate(Bullet, normal, rotation);
+                    GameObject shell = (GameObject)Instantiate(Bullet, position, rotation);
                     shell.transform.parent = null;
                 }
 
