@@ -102,9 +102,9 @@ public class Manager_Survival : MonoBehaviour
             while(transform.childCount < mEnemyNum)
 			{
 				int rand = Random.Range(0, mListEnemyPoint.Count);
-				GameObject mAI = mListEnemyPoint[rand].EnemyInstance();
+				GameObject enemy = mListEnemyPoint[rand].EnemyInstance();
 				// Parenting is what lets childCount track live enemies.
-				mAI.transform.parent = transform;
+				enemy.transform.parent = transform;
 			}
 		}
 	}
