@@ -2,7 +2,7 @@ using CoverShooter;
 using UnityEngine;
 using Xunit;
 
-// Job 10: the enemies of a Stairs stage.
+// The enemies of a Stairs stage.
 public class EnemyTests
 {
     // Enemies in the scene and those a spawner makes fire only when the menu said so.

@@ -2,7 +2,7 @@ using CoverShooter;
 using UnityEngine;
 using Xunit;
 
-// Job 9: the gun's rules, on the player's guns in a stage.
+// The gun's rules, on the player's guns in a stage.
 public class GunTests
 {
     static float Spread(Gun gun) { return Vector3.Distance(gun.Direction, gun.TargetDirection); }

@@ -4,7 +4,7 @@ using Xunit;
 
 public class MenuTests
 {
-    // Job 1: settings saved by the menus' own handlers come back on the next launch.
+    // Settings saved by the menus' own handlers come back on the next launch.
     [Fact]
     public void SavedSettingsComeBackOnNextLaunch()
     {
@@ -20,7 +20,7 @@ public class MenuTests
         Assert.Equal("R u s h", Play.Get<Text>("Lang_0").text);
     }
 
-    // Job 2: the title tap opens mode select on Rush; the ad shows once the counter runs out, and
+    // The title tap opens mode select on Rush; the ad shows once the counter runs out, and
     // the counter then starts over.
     [Fact]
     public void TitleTapOpensModeSelectAndShowsAdByCounter()
@@ -39,7 +39,7 @@ public class MenuTests
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(Play.Output.ToString(), "ad: interstitial shown"));
     }
 
-    // Job 3: a tab shows its panel only and moves its button out.
+    // A tab shows its panel only and moves its button out.
     [Fact]
     public void ModeTabsSwitchPanels()
     {
@@ -52,7 +52,7 @@ public class MenuTests
         Assert.Contains("準備中です", Play.Get<Text>("Lang_21").text);
     }
 
-    // Job 4: the Rush choices pick the scene and set time and enemy fire.
+    // The Rush choices pick the scene and set time and enemy fire.
     [Fact]
     public void RushMenuStartsChosenStage()
     {
@@ -68,7 +68,7 @@ public class MenuTests
         Assert.Equal("90.00", Play.Get<Text>("CountTime").text);
     }
 
-    // Job 5: the Stairs choices pick one of four scenes; the result tap comes back to the Stairs tab.
+    // The Stairs choices pick one of four scenes; the result tap comes back to the Stairs tab.
     [Theory]
     [InlineData("Press_Turn_Right", "Press_Stairs_Up", "AT_02_Goal")]
     [InlineData("Press_Turn_Right", "Press_Stairs_Down", "AT_02_Goal_Down")]

@@ -3,7 +3,7 @@ using TouchControlsKit;
 using UnityEngine;
 using Xunit;
 
-// Job 8: the player's touch controls.
+// The player's touch controls.
 public class PlayerTests
 {
     static ThirdPersonCamera View { get { return Play.Get<ThirdPersonCamera>("Camera"); } }

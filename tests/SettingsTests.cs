@@ -4,14 +4,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 11 to 14: the settings menu and its editors, in the title and in a stage.
+// The settings menu and its editors, in the title and in a stage.
 public class SettingsTests
 {
     static float Y(string name) { return GameObject.Find(name).transform.localPosition.y; }
 
     static Vector3 Scale(string name) { return GameObject.Find(name).transform.localScale; }
 
-    // Job 11: the menu hides the mode menu or the touch controls and brings them back; sliders are
+    // The menu hides the mode menu or the touch controls and brings them back; sliders are
     // saved and applied.
     [Fact]
     public void SettingsMenuSavesAndAppliesSliders()
@@ -45,7 +45,7 @@ public class SettingsTests
         Assert.Equal(0.5f, GameStatuas.gAudioVol_SE);
     }
 
-    // Job 12: a slot's controls are selected, dragged within bounds, pinched and saved; the stage's
+    // A slot's controls are selected, dragged within bounds, pinched and saved; the stage's
     // controls take that slot at start and again when the menu closes. Default is never written.
     [Fact]
     public void TouchLayoutSlotsReachTheStage()
@@ -89,7 +89,7 @@ public class SettingsTests
         Assert.Equal(230f, ES2.LoadArray<float>("GameStatuas?tag=UICustom_Set0")[8]);
     }
 
-    // Job 13: typed values go to the selected set and its file; a non-number changes nothing; a reset
+    // Typed values go to the selected set and its file; a non-number changes nothing; a reset
     // restores the base values, and an edit after it reaches neither the base nor the other set.
     [Fact]
     public void RecoilEditorSavesTypedValuesAndResets()
@@ -120,7 +120,7 @@ public class SettingsTests
         Assert.Equal(4.5f, Play.Get<ThirdPersonCamera>("Camera").v, 3);
     }
 
-    // Job 14: the switch rewrites the texts, lights its image and is saved; a scene started later is
+    // The switch rewrites the texts, lights its image and is saved; a scene started later is
     // in English from its first frame.
     [Fact]
     public void LanguageSwitchRewritesTextsAndCarriesOn()

@@ -15,7 +15,7 @@ public class StageTests
         return list;
     }
 
-    // Job 6: countdown, enemies kept at five, a kill replaced, time up, results, back to mode select.
+    // Countdown, enemies kept at five, a kill replaced, time up, results, back to mode select.
     [Fact]
     public void RushPlaysToTimeUpAndShowsResults()
     {
@@ -50,7 +50,7 @@ public class StageTests
         Assert.Equal(0, Play.X("ModeSelect"));
     }
 
-    // Job 6: with enemy fire on, the player is worn down and the stage ends in death.
+    // With enemy fire on, the player is worn down and the stage ends in death.
     [Fact]
     public void RushEndsWhenPlayerDies()
     {
@@ -66,7 +66,7 @@ public class StageTests
         Assert.Equal(0, Play.X("Result"));
     }
 
-    // Job 7: the timer counts up until the player walks into the goal.
+    // The timer counts up until the player walks into the goal.
     [Fact]
     public void StairsClearsAtGoal()
     {
