@@ -154,7 +154,7 @@ public class Manager_Goal : MonoBehaviour
         // Zero shots would divide by zero; e.g. 7 hits of 20 shots shows "35.00 %".
         if (GameStatuas.gScoreShotNumAll > 0)
         {
-            mUITextHitPercent.text = ((float)GameStatuas.gScoreShotHitCntAll / (float)GameStatuas.gScoreShotNumAll * 100f).ToString("N2") + " %";
+            mUITextHitPercent.text = ((float)GameStatuas.gScoreShotHitCntAll / GameStatuas.gScoreShotNumAll * 100f).ToString("N2") + " %";
         }
         else
         {

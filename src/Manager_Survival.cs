@@ -149,7 +149,7 @@ public class Manager_Survival : MonoBehaviour
         // Guards against zero shots; 7 of 20 gives "35.00 %".
         if(GameStatuas.gScoreShotNumAll > 0)
         {
-            mUITextHitPercent.text = ((float)GameStatuas.gScoreShotHitCntAll / (float)GameStatuas.gScoreShotNumAll * 100f).ToString("N2") + " %";
+            mUITextHitPercent.text = ((float)GameStatuas.gScoreShotHitCntAll / GameStatuas.gScoreShotNumAll * 100f).ToString("N2") + " %";
         }
         else
         {
